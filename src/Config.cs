@@ -34,9 +34,9 @@ namespace TechnicalAnalysis
         public string licenseKey = "";
 
         /// <summary>
-        /// Keeps the previous file as .bak during the write and deletes it only after success or
-        /// cleanup. A leftover .bak therefore means a write was interrupted, and ReadFile restores
-        /// it.
+        /// Keeps the previous file as .bak during the write, deletes it after success and moves it
+        /// back after a failure. A leftover .bak therefore means a write was interrupted, and
+        /// ReadFile restores it.
         /// </summary>
         public static bool WriteFile(string xmlPath, Config cfg)
         {
@@ -68,11 +68,20 @@ namespace TechnicalAnalysis
                 MessageBox.Show(e.Message + ":設定ファイルの書き込みが出来ません。", null, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 if (sw != null)
                 {
-                    sw.Close();
+                    try
+                    {
+                        sw.Close();
+                    }
+                    catch (IOException)
+                    {
+                        // ディスクが一杯などで書けなかった残りは捨てる
+                    }
                 }
-                // On failure the partial file is removed and the backup is still deleted below, so
-                // a failed write leaves no settings file and the next read returns defaults.
+                // On failure the partial file is removed and the previous file is restored from the
+                // backup, so a failed write keeps the previous settings.
                 File.Delete(xmlPath);
+                if (File.Exists(bakPath))
+                    File.Move(bakPath, xmlPath);
                 retVal = false;
             }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Security.Cryptography;
+using System.Windows.Forms;
 using Xunit;
 
 namespace TechnicalAnalysis
@@ -50,6 +51,24 @@ namespace TechnicalAnalysis
 			Config cfg = Config.ReadFile(path);
 			Assert.Equal(123456789012, cfg.prevFCkSumBollinger);
 			Assert.Equal(new[] { "10", "20", "800", "600" }, new[] { cfg.posX, cfg.posY, cfg.posW, cfg.posH });
+		}
+
+		public class Unknown : Config
+		{
+		}
+
+		[Fact]
+		public void FailedWriteKeepsThePreviousSettings()
+		{
+			Config.WriteFile(path, Make(5, "old"));
+			// エラーのメッセージボックスを閉じる
+			EventHandler close = (s, e) => { if (Application.OpenForms.Count > 0) Application.OpenForms[0].Close(); };
+			Application.Idle += close;
+			Assert.False(Config.WriteFile(path, new Unknown()));
+			Application.Idle -= close;
+
+			Assert.False(File.Exists(path + ".bak"));
+			Assert.Equal("old", Config.ReadFile(path).posX);
 		}
 
 		[Fact]
