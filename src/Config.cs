@@ -93,7 +93,7 @@ namespace TechnicalAnalysis
 
         /// <summary>
         /// Never returns null. A missing or unreadable file yields a new Config with zero
-        /// checksums, empty position strings and an empty licenceKey.
+        /// checksums, empty position strings and an empty licenseKey.
         /// </summary>
         public static Config ReadFile(string xmlPath)
         {
