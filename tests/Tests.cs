@@ -105,17 +105,9 @@ namespace TechnicalAnalysis
 		[Fact]
 		public void SortGivesNamesNewestFirstFilteredBySubstring()
 		{
-			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-			Directory.CreateDirectory(dir);
-			string[] names = { "20260102_stock.csv", "20260105_stock.csv", "20260103_memo.txt" };
-			foreach (string n in names)
-				File.WriteAllText(Path.Combine(dir, n), "");
-
 			StockFileList list = new StockFileList();
-			foreach (string n in names)
-				list.Add(dir, n);
-			list.Add(dir, "20260104_stock.csv");
-			Directory.Delete(dir, true);
+			foreach (string n in new[] { "20260102_stock.csv", "20260105_stock.csv", "20260103_memo.txt", "20260104_stock.csv" })
+				list.Add("stocks", n);
 
 			Assert.Equal(new[] { "20260105_stock.csv", "20260104_stock.csv", "20260103_memo.txt", "20260102_stock.csv" }, list.Sort(""));
 			Assert.Equal(new[] { "20260105_stock.csv", "20260104_stock.csv", "20260102_stock.csv" }, list.Sort("stock"));
